@@ -99,7 +99,7 @@ public class playscreen : MonoBehaviour
 	/// </summary>
 	public void text1()
 	{
-		if (i < 5) 
+		if (i < 4) 
 		{
 			
 			i = i+1;
@@ -116,7 +116,7 @@ public class playscreen : MonoBehaviour
 
 	public void text2()
 	{
-		if (i >= 0) 
+		if (i > 0) 
 		{
 		
 			i = i-1;
