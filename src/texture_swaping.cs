@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Holds two textures and a material; no method here changes them.
+/// Holds two textures and a material; text1 swaps the material's texture between the two.
 /// </summary>
 public class texture_swaping : MonoBehaviour {
 
@@ -20,7 +20,13 @@ public class texture_swaping : MonoBehaviour {
 
 	public void text1()
 	{
-
-
+		if (txt1.GetTexture("_MainTex") == texture1)
+		{
+			txt1.SetTexture("_MainTex", texture2);
+		}
+		else
+		{
+			txt1.SetTexture("_MainTex", texture1);
+		}
 	}
 }
