@@ -64,7 +64,10 @@ public class main_menu : MonoBehaviour {
 			passenger3.SetActive (true);
 			AudioListener.volume = 0;
             // LevelUnlock reads lvl_no to decide which level buttons are enabled.
-            PlayerPrefs.SetInt("lvl_no", PlayerPrefs.GetInt("level_number"));
+            if (PlayerPrefs.GetInt("lvl_no") < PlayerPrefs.GetInt("level_number"))
+            {
+                PlayerPrefs.SetInt("lvl_no", PlayerPrefs.GetInt("level_number"));
+            }
 			StartCoroutine (cmplt ());
 		}
 	}

@@ -146,7 +146,8 @@ public class Tests
 		Assert.Contains("time 1E-05", last);
 		shows("lvlcmpltpanel");
 		logged("ShowAdOnLevelCompleteOrPause");
-		play(drive + "enter stop\npause\nwait 100\nresume");
+		PlayerPrefs.SetInt("lvl_no", 5);
+		Assert.Contains("lvl_no 5", play(drive + "enter stop\npause\nwait 100\nresume"));
 		shows("!lvlcmpltpanel");
 	}
 
