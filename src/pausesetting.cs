@@ -59,9 +59,7 @@ public class pausesetting : MonoBehaviour {
 		// LoadLevel takes effect after this frame, so the incremented level_number is stored
 		// before Main starts.
 		Application.LoadLevel ("Main");
-		var lvl_num = PlayerPrefs.GetInt("level_number");
-		lvl_num = lvl_num+1;
-		PlayerPrefs.SetInt("level_number",lvl_num);
+		PlayerPrefs.SetInt("level_number", PlayerPrefs.GetInt("level_number") + 1);
         manage.levels();
         IsSplashShow = true;
     }
